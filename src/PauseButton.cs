@@ -11,6 +11,10 @@ namespace PauseButton
         bool isMouseOver = false;
         bool isMouseDown = false;
 
+        public PauseButton() {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// 境界の色
         /// </summary>
@@ -92,6 +96,8 @@ namespace PauseButton
             GraphicsPath pth = GetPath();
             Brush br = new SolidBrush(colinner);
             gr.FillPath(br, pth);
+            Pen pen = new Pen(borderColor);
+            gr.DrawPath(pen, pth);
 
             // The control's region is set to the same path, which limits drawing and hit-testing
             // to it.
@@ -116,11 +122,12 @@ namespace PauseButton
                 if (i < points.Length - 1) pth.AddLine(points[i], points[i + 1]);
                 else pth.AddLine(points[i], points[0]);
             }
+            pth.CloseFigure();
 
             return pth;
         }
         /// <summary>
-        /// The base painting is not called, so only the filled path is drawn.
+        /// The base painting is not called, so only the filled path and its outline are drawn.
         /// </summary>
         protected override void OnPaint(PaintEventArgs pe) {
             DrawButton(pe.Graphics);
