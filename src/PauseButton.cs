@@ -21,7 +21,7 @@ namespace PauseButton
         Color borderColor = SystemColors.HotTrack;
         [Category("Star Button")]
         [Description("境界の色")]
-        [DefaultValue(typeof(Color), "Red")]
+        [DefaultValue(typeof(Color), "HotTrack")]
         /// <summary>
         /// 境界の色 を取得/設定 します。
         /// </summary>
@@ -43,7 +43,7 @@ namespace PauseButton
         /// Mouse が上に来たときの色
         /// </summary>
         Color mouseOvertColor = SystemColors.ActiveCaption;
-        [DefaultValue(typeof(Color), "Pink")]
+        [DefaultValue(typeof(Color), "ActiveCaption")]
         [Category("Star Button")]
         [Description("Mouse が上に来たときの色")]
         /// <summary>
@@ -67,7 +67,7 @@ namespace PauseButton
         Color mouseDownColor = Color.GreenYellow;
         [Description("マウスが押されたときの色")]
         [Category("Star Button")]
-        [DefaultValue(typeof(Color), "DarkRed")]
+        [DefaultValue(typeof(Color), "GreenYellow")]
         /// <summary>
         /// マウスが押されたときの色 を 取得/設定 します。
         /// </summary>
@@ -102,6 +102,9 @@ namespace PauseButton
             // The control's region is set to the same path, which limits drawing and hit-testing
             // to it.
             this.Region = new Region(pth);
+            br.Dispose();
+            pen.Dispose();
+            pth.Dispose();
         }
 
 

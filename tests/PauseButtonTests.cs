@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -91,6 +92,21 @@ namespace PauseButton.Tests
                 Assert.Equal(Color.Magenta.ToArgb(), screen.GetPixel(0, 0).ToArgb());
                 Assert.Equal(Color.Cyan.ToArgb(), screen.GetPixel(50, 15).ToArgb());
             }
+        }
+
+        [Fact]
+        public void DesignerWritesEachColorThatDiffersFromTheStartingOne() {
+            PauseButton fresh = new PauseButton();
+            PropertyDescriptorCollection props = TypeDescriptor.GetProperties(fresh);
+            Assert.False(props["BorderColor"].ShouldSerializeValue(fresh));
+            Assert.False(props["MouseOvertColor"].ShouldSerializeValue(fresh));
+            Assert.False(props["MouseDownColor"].ShouldSerializeValue(fresh));
+            fresh.BorderColor = Color.Red;
+            fresh.MouseOvertColor = Color.Pink;
+            fresh.MouseDownColor = Color.DarkRed;
+            Assert.True(props["BorderColor"].ShouldSerializeValue(fresh));
+            Assert.True(props["MouseOvertColor"].ShouldSerializeValue(fresh));
+            Assert.True(props["MouseDownColor"].ShouldSerializeValue(fresh));
         }
     }
 }
